@@ -1,0 +1,332 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Casts four short rays (length 4) from offset points; an enemy hit counts a kill and shuts down
+/// its life bar.
+/// </summary>
+public class playerscript : MonoBehaviour {
+	
+	private RaycastHit hit;
+	
+		/// <summary>
+		/// Each direction has its own hit field, but the enemy handling below reads hit, the front
+		/// result.
+		/// </summary>
+		private RaycastHit lefthit;	
+		private RaycastHit ritehit;
+		private RaycastHit backhit;
+	
+		private Ray ray;
+		public GameObject lifegreen1;
+		
+		public GameObject lifegreen2;
+	
+		public GameObject lifegreen3;
+	
+		public GameObject lifered;
+	
+		public GameObject round;
+		
+
+			/// <summary>
+			/// Offsets are added in world space, so they do not turn with the object.
+			/// </summary>
+			public Vector3 frontoffSets;
+
+
+
+	
+		public Vector3 leftoffSets;
+	 
+		public Vector3 riteoffSets;
+		
+		public Vector3 backoffSets;
+
+	
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        print("counter   "+firearea.counter);
+		
+
+		Vector3 forward = transform.TransformDirection(Vector3.forward);
+		
+		
+		
+		
+		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward, Color.red);
+		
+		// Ray length 4 with unit direction; the 4 alone sets the reach.
+		if(Physics.Raycast(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward,out hit,4))
+		{
+			print("sssss"+hit.collider.name);
+			
+
+			
+			
+			
+			if(hit.collider.tag=="enemy")
+			{
+				
+				// A collider stays in range every frame, so disabling its BoxCollider right after
+				// is what stops repeat counting.
+				firearea.counter++;
+				
+				
+			(hit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+				
+				
+				
+			hit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
+                // Requires enemy children in order: three green bars, red bar, ring at indices 0
+                // to 4.
+                lifegreen1 =	hit.collider.gameObject.transform.GetChild(0).gameObject;
+				
+				
+		lifegreen2 =	hit.collider.gameObject.transform.GetChild(1).gameObject;
+				
+		lifegreen3 =	hit.collider.gameObject.transform.GetChild(2).gameObject;
+				
+	lifered = 	hit.collider.gameObject.transform.GetChild(3).gameObject;
+				
+		    round =    hit.collider.gameObject.transform.GetChild(4).gameObject;
+				
+			((hit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+
+				
+			 round.SetActive(false);
+				 
+				 lifegreen1.SetActive(false);
+
+				
+			 	 lifegreen2.SetActive(false);
+
+				lifegreen3.SetActive(false);
+				
+				// The red bar stays two seconds longer than the green bars.
+				StartCoroutine("lifereddisable");
+
+			}
+			
+
+			
+			
+		}
+		
+		
+		
+		
+		
+		
+		
+		
+
+				Vector3 backfront = transform.TransformDirection(Vector3.back);
+		
+		
+		
+		
+		Debug.DrawRay(transform.position+new Vector3(backoffSets.x,backoffSets.y,backoffSets.z), backfront, Color.red);
+		
+		if(Physics.Raycast(transform.position+new Vector3(backoffSets.x,backoffSets.y,backoffSets.z), backfront,out backhit,4))
+		{
+
+			print("sssss"+backhit.collider.name);
+			
+
+			
+			
+			
+			// Reads hit from the front ray, not backhit; when the front ray missed, hit holds the
+			// previous frame's or default data.
+			if(hit.collider.tag=="enemy")
+			{
+				
+				firearea.counter++;
+				
+				
+			(hit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+				
+				
+				
+			hit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
+                lifegreen1 =	hit.collider.gameObject.transform.GetChild(0).gameObject;
+				
+				
+		lifegreen2 =	hit.collider.gameObject.transform.GetChild(1).gameObject;
+				
+		lifegreen3 =	hit.collider.gameObject.transform.GetChild(2).gameObject;
+				
+	lifered = 	hit.collider.gameObject.transform.GetChild(3).gameObject;
+				
+		    round =    hit.collider.gameObject.transform.GetChild(4).gameObject;
+				
+			((hit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+
+				
+			 round.SetActive(false);
+				 
+				 lifegreen1.SetActive(false);
+
+				
+			 	 lifegreen2.SetActive(false);
+
+				lifegreen3.SetActive(false);
+				
+				StartCoroutine("lifereddisable");
+
+			}
+			
+			
+
+			
+		}
+		
+		
+			Vector3 left = transform.TransformDirection(Vector3.left);
+		
+		
+		
+		
+		Debug.DrawRay(transform.position+new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), left, Color.red);
+		
+		if(Physics.Raycast(transform.position+new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), left,out lefthit,4))
+		{
+			print("sssss"+lefthit.collider.name);
+			
+
+			
+			
+			
+			if(hit.collider.tag=="enemy")
+			{
+				
+				firearea.counter++;
+				
+				
+			(hit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+				
+				
+				
+			hit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
+                lifegreen1 =	hit.collider.gameObject.transform.GetChild(0).gameObject;
+				
+				
+		lifegreen2 =	hit.collider.gameObject.transform.GetChild(1).gameObject;
+				
+		lifegreen3 =	hit.collider.gameObject.transform.GetChild(2).gameObject;
+				
+	lifered = 	hit.collider.gameObject.transform.GetChild(3).gameObject;
+				
+		    round =    hit.collider.gameObject.transform.GetChild(4).gameObject;
+				
+			((hit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+
+				
+			 round.SetActive(false);
+				 
+				 lifegreen1.SetActive(false);
+
+				
+			 	 lifegreen2.SetActive(false);
+
+				lifegreen3.SetActive(false);
+				
+				StartCoroutine("lifereddisable");
+
+			}
+
+			
+
+			
+		}
+		
+		
+		
+		
+		
+		Vector3 rite = transform.TransformDirection(Vector3.right);
+		
+		
+		
+		
+		Debug.DrawRay(transform.position+new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), rite, Color.red);
+		
+		if(Physics.Raycast(transform.position+new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), rite,out ritehit,4))
+		{
+			UnityEngine.MonoBehaviour.print("sssss"+ritehit.collider.name);
+			
+
+			
+			
+			
+			if(hit.collider.tag=="enemy")
+			{
+				
+				firearea.counter++;
+				
+				
+			(hit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+				
+				
+				
+			hit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
+                lifegreen1 =	hit.collider.gameObject.transform.GetChild(0).gameObject;
+				
+				
+		lifegreen2 =	hit.collider.gameObject.transform.GetChild(1).gameObject;
+				
+		lifegreen3 =	hit.collider.gameObject.transform.GetChild(2).gameObject;
+				
+	lifered = 	hit.collider.gameObject.transform.GetChild(3).gameObject;
+				
+		    round =    hit.collider.gameObject.transform.GetChild(4).gameObject;
+				
+			((hit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+
+				
+			 round.SetActive(false);
+				 
+				 lifegreen1.SetActive(false);
+
+				
+			 	 lifegreen2.SetActive(false);
+
+				lifegreen3.SetActive(false);
+				
+				StartCoroutine("lifereddisable");
+
+			}
+			
+
+			
+		}
+		
+		
+		
+		
+			
+		
+
+
+	}
+		
+		/// <summary>
+		/// Only the last enemy stored in lifered is hidden; a second kill within two seconds
+		/// overwrites it.
+		/// </summary>
+		IEnumerator lifereddisable()
+		{
+			
+				yield return new WaitForSeconds(2f);
+			lifered.SetActive(false);
+			
+			
+		}
+}
