@@ -563,8 +563,8 @@ public class CollisionDetection : MonoBehaviour {
 				dis2 = false;
 				
 				print ("deathcount"+deathcount2);
-				if(deathcount==0){
-					StopCoroutine("enemyattack");
+				if(deathcount2==0){
+					StopCoroutine("enemyattack2");
 					attacktime2 = false;
 				}
 				
@@ -573,13 +573,13 @@ public class CollisionDetection : MonoBehaviour {
 			if(ds3 >= 0 && ds3 <= 1.1){
 				cameraconvert = true;
 				if(deathcount2 == 3){
-					StopCoroutine("enemyattack");
+					StopCoroutine("enemyattack2");
 					attacktime2 = false;
 				}
 				
 				if(!attacktime2 && deathcount2 == 0){
 					
-					StartCoroutine("enemyattack");
+					StartCoroutine("enemyattack2");
 				}
 				if(deathcount2==0){
 					enemycollide2 = true;
@@ -866,17 +866,17 @@ public class CollisionDetection : MonoBehaviour {
 	IEnumerator enemyattack2(){
 		for(int i = 0;i<5;i++){
 			attacktime2 = true;
-			enemy.GetComponent<Animation>().CrossFade("idle2");
+			enemy2.GetComponent<Animation>().CrossFade("idle2");
 			yield return new WaitForSeconds(2f);
-			(enemy.transform).GetComponent<Animation>().Stop("idle2");
+			(enemy2.transform).GetComponent<Animation>().Stop("idle2");
 			yield return new WaitForSeconds(3f);
 			print ("enemy collide"+enemycollide);
 			heart = true;
 			StartCoroutine("herohit");
 			print ("count"+count);
 			yield return new WaitForSeconds(1.5f);
-			(enemy.transform).GetComponent<Animation>().Stop("attack1");
-			(enemy.transform).GetComponent<Animation>().CrossFade("idle2");
+			(enemy2.transform).GetComponent<Animation>().Stop("attack1");
+			(enemy2.transform).GetComponent<Animation>().CrossFade("idle2");
 			yield return new WaitForSeconds(1f);
 			attacktime2 = false;
 		}

@@ -5,7 +5,7 @@ public class cameraControll : MonoBehaviour {
 	
 	public GameObject targetObject;
 	void Start () {
-	
+		StartCoroutine("delayTime");
 	}
 	
 	// Update is called once per frame

@@ -89,7 +89,8 @@ public class mainmenu : MonoBehaviour
 
             if (hit.collider.name == "exit")
             {
-
+                dialogexit.SetActive(true); fb.SetActive(false);
+                play.SetActive(false); moreapps.SetActive(false);
             }
 
             if (hit.collider.gameObject == yes)

@@ -10,8 +10,7 @@ public class playerscript : MonoBehaviour {
 	private RaycastHit hit;
 	
 		/// <summary>
-		/// Each direction has its own hit field, but the enemy handling below reads hit, the front
-		/// result.
+		/// Each direction has its own hit field, and each ray's enemy handling reads its own.
 		/// </summary>
 		private RaycastHit lefthit;	
 		private RaycastHit ritehit;
@@ -143,31 +142,29 @@ public class playerscript : MonoBehaviour {
 			
 			
 			
-			// Reads hit from the front ray, not backhit; when the front ray missed, hit holds the
-			// previous frame's or default data.
-			if(hit.collider.tag=="enemy")
+			if(backhit.collider.tag=="enemy")
 			{
 				
 				firearea.counter++;
 				
 				
-			(hit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+			(backhit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
 				
 				
 				
-			hit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
-                lifegreen1 =	hit.collider.gameObject.transform.GetChild(0).gameObject;
+			backhit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
+                lifegreen1 =	backhit.collider.gameObject.transform.GetChild(0).gameObject;
 				
 				
-		lifegreen2 =	hit.collider.gameObject.transform.GetChild(1).gameObject;
+		lifegreen2 =	backhit.collider.gameObject.transform.GetChild(1).gameObject;
 				
-		lifegreen3 =	hit.collider.gameObject.transform.GetChild(2).gameObject;
+		lifegreen3 =	backhit.collider.gameObject.transform.GetChild(2).gameObject;
 				
-	lifered = 	hit.collider.gameObject.transform.GetChild(3).gameObject;
+	lifered = 	backhit.collider.gameObject.transform.GetChild(3).gameObject;
 				
-		    round =    hit.collider.gameObject.transform.GetChild(4).gameObject;
+		    round =    backhit.collider.gameObject.transform.GetChild(4).gameObject;
 				
-			((hit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+			((backhit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
 
 				
 			 round.SetActive(false);
@@ -204,29 +201,29 @@ public class playerscript : MonoBehaviour {
 			
 			
 			
-			if(hit.collider.tag=="enemy")
+			if(lefthit.collider.tag=="enemy")
 			{
 				
 				firearea.counter++;
 				
 				
-			(hit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+			(lefthit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
 				
 				
 				
-			hit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
-                lifegreen1 =	hit.collider.gameObject.transform.GetChild(0).gameObject;
+			lefthit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
+                lifegreen1 =	lefthit.collider.gameObject.transform.GetChild(0).gameObject;
 				
 				
-		lifegreen2 =	hit.collider.gameObject.transform.GetChild(1).gameObject;
+		lifegreen2 =	lefthit.collider.gameObject.transform.GetChild(1).gameObject;
 				
-		lifegreen3 =	hit.collider.gameObject.transform.GetChild(2).gameObject;
+		lifegreen3 =	lefthit.collider.gameObject.transform.GetChild(2).gameObject;
 				
-	lifered = 	hit.collider.gameObject.transform.GetChild(3).gameObject;
+	lifered = 	lefthit.collider.gameObject.transform.GetChild(3).gameObject;
 				
-		    round =    hit.collider.gameObject.transform.GetChild(4).gameObject;
+		    round =    lefthit.collider.gameObject.transform.GetChild(4).gameObject;
 				
-			((hit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+			((lefthit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
 
 				
 			 round.SetActive(false);
@@ -266,29 +263,29 @@ public class playerscript : MonoBehaviour {
 			
 			
 			
-			if(hit.collider.tag=="enemy")
+			if(ritehit.collider.tag=="enemy")
 			{
 				
 				firearea.counter++;
 				
 				
-			(hit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+			(ritehit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
 				
 				
 				
-			hit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
-                lifegreen1 =	hit.collider.gameObject.transform.GetChild(0).gameObject;
+			ritehit.collider.gameObject.GetComponent<Animation>().CrossFade("death");
+                lifegreen1 =	ritehit.collider.gameObject.transform.GetChild(0).gameObject;
 				
 				
-		lifegreen2 =	hit.collider.gameObject.transform.GetChild(1).gameObject;
+		lifegreen2 =	ritehit.collider.gameObject.transform.GetChild(1).gameObject;
 				
-		lifegreen3 =	hit.collider.gameObject.transform.GetChild(2).gameObject;
+		lifegreen3 =	ritehit.collider.gameObject.transform.GetChild(2).gameObject;
 				
-	lifered = 	hit.collider.gameObject.transform.GetChild(3).gameObject;
+	lifered = 	ritehit.collider.gameObject.transform.GetChild(3).gameObject;
 				
-		    round =    hit.collider.gameObject.transform.GetChild(4).gameObject;
+		    round =    ritehit.collider.gameObject.transform.GetChild(4).gameObject;
 				
-			((hit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+			((ritehit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
 
 				
 			 round.SetActive(false);

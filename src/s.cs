@@ -11,7 +11,8 @@ public class s : MonoBehaviour {
 	void Update () {
 
 
-        // Play restarts the clip every frame, so only its first frame is heard.
-        transform.GetComponent<AudioSource>().Play();
+        // Started only when not already playing, so the clip is not restarted every frame.
+        if (!transform.GetComponent<AudioSource>().isPlaying)
+            transform.GetComponent<AudioSource>().Play();
 	}
 }

@@ -132,7 +132,7 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
                     if (hit.collider.name == "tank4")
                     {
                         enemy3++;
-                        UnityEngine.MonoBehaviour.print("counter 3 " + enemy4);
+                        UnityEngine.MonoBehaviour.print("counter 3 " + enemy3);
                     }
                     // Any non-tank2 contact, including non-tanks, raises countertank4, which
                     // drives playsript's alternating blast sounds.
@@ -171,40 +171,39 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
 
                     UnityEngine.MonoBehaviour.print("hittt");
                     chunksstop = true;
-                    // The back branch reads hit from the front ray, not backhit.
-                    if (hit.collider.tag == "tank")
+                    if (backhit.collider.tag == "tank")
                     {
 
 
 
                     }
 
-                    if (hit.collider.name == "tank2")
+                    if (backhit.collider.name == "tank2")
                     {
                         countertank2++;
 
                         UnityEngine.MonoBehaviour.print("counter 2 " + countertank2);
                     }
-                    else if (hit.collider.name == "tank3")
+                    else if (backhit.collider.name == "tank3")
                     {
                         countertank3++;
                         UnityEngine.MonoBehaviour.print("counter 3 " + countertank3);
 
 
                     }
-                    else if (hit.collider.name == "tank4")
+                    else if (backhit.collider.name == "tank4")
                     {
                         countertank4++;
                         UnityEngine.MonoBehaviour.print("counter 4 " + countertank4);
 
                     }
-                    else if (hit.collider.name == "tank5")
+                    else if (backhit.collider.name == "tank5")
                     {
                         countertank5++;
                         UnityEngine.MonoBehaviour.print("counter 5 " + countertank5);
 
                     }
-                    else if (hit.collider.name == "tank6")
+                    else if (backhit.collider.name == "tank6")
                     {
                         countertank6++;
                         UnityEngine.MonoBehaviour.print("counter 6 " + countertank6);
