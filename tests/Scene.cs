@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts on an empty engine and builds the few objects its scripts touch.</summary>
+public abstract class Scene
+{
+    protected Scene() { Engine.Reset(); }
+
+    protected static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent);
+        go.transform.position = new Vector3(x, y, z);
+        return go;
+    }
+
+    /// <summary>An object with a unit box collider.</summary>
+    protected static GameObject Box(string name, float x = 0, float y = 0, float z = 0, string tag = "Untagged")
+    {
+        var go = Obj(name, x, y, z);
+        go.AddComponent<BoxCollider>();
+        go.tag = tag;
+        return go;
+    }
+
+    /// <summary>An inactive object, as the scene holds dialogs and hidden buttons.</summary>
+    protected static GameObject Hidden(string name) { var go = Obj(name); go.SetActive(false); return go; }
+
+    protected static GameObject MainCamera(float x = 0, float y = 0, float z = 0)
+    {
+        var cam = Obj("Main Camera", x, y, z);
+        cam.tag = "MainCamera";
+        cam.AddComponent<Camera>();
+        return cam;
+    }
+
+    /// <summary>Clicks where the main camera sees the object, and runs that frame.</summary>
+    protected static void Click(GameObject target)
+    {
+        Input.Click(Camera.main.WorldToScreenPoint(target.transform.position));
+        Engine.Step();
+    }
+
+    protected static void Key(KeyCode key) { Input.PressKey(key); Engine.Step(); }
+
+    protected static Material Mat(GameObject go) { return go.GetComponent<Renderer>().material; }
+
+    protected static GameObject WithRenderer(GameObject go) { go.AddComponent<MeshRenderer>(); return go; }
+
+    protected static List<string> Errors { get { return Debug.errors; } }
+}
