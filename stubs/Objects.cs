@@ -37,6 +37,7 @@ namespace UnityEngine
             GameObject source = original is Component c ? c.gameObject : original as GameObject;
             var map = new Dictionary<Object, Object>();
             GameObject copy = source.CloneTree(null, map);
+            copy.name = source.name + "(Clone)";
             foreach (var pair in map) if (pair.Value is Component comp) comp.RemapFields(map);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
@@ -145,8 +146,13 @@ namespace UnityEngine
 
         public static GameObject FindWithTag(string tag)
         {
-            foreach (var go in Engine.objects) if (!go.destroyed && go.activeInHierarchy && go.tag == tag) return go;
-            return null;
+            var found = FindGameObjectsWithTag(tag);
+            return found.Length > 0 ? found[0] : null;
+        }
+
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            return Engine.objects.FindAll(go => !go.destroyed && go.activeInHierarchy && go.tag == tag).ToArray();
         }
 
         internal GameObject CloneTree(Transform parent, Dictionary<Object, Object> map)

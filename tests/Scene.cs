@@ -51,4 +51,37 @@ public abstract class Scene
     protected static GameObject WithRenderer(GameObject go) { go.AddComponent<MeshRenderer>(); return go; }
 
     protected static List<string> Errors { get { return Debug.errors; } }
+
+    protected static void Load(int level) { Application.LoadLevel(level); Engine.Step(); }
+
+    protected TimeController timer;
+    protected GameDialogs dialogs;
+    protected GameObject pauseButton;
+
+    /// <summary>The level's main camera with its timer and dialogs, and the objects they use.</summary>
+    protected GameObject LevelCamera()
+    {
+        var cam = MainCamera();
+        dialogs = cam.AddComponent<GameDialogs>();
+        dialogs.success = Hidden("success");
+        dialogs.failed = Hidden("failed");
+        dialogs.timesup = Hidden("timesup");
+        dialogs.gameover = Hidden("gameover");
+        dialogs.paused = Hidden("paused");
+        dialogs.allBG = Hidden("allBG");
+        dialogs.loading = Hidden("loading");
+        dialogs.hero = Obj("radar hero");
+        dialogs.hero.AddComponent<RadarSystem>();
+        dialogs.kickbtn = Obj("kick");
+        dialogs.punchbtn = Obj("punch");
+        dialogs.joystickcontrols = Obj("joystickcontrols");
+        dialogs.tmcash = Obj("cash").AddComponent<TextMesh>();
+        pauseButton = Box("pause", 3, 2, 10);
+        pauseButton.transform.SetParent(Obj("controllers").transform);
+        timer = cam.AddComponent<TimeController>();
+        timer.cam = cam.GetComponent<Camera>();
+        timer.timeTM = Obj("time").AddComponent<TextMesh>();
+        timer.buttonPaused = pauseButton;
+        return cam;
+    }
 }
