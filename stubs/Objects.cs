@@ -83,9 +83,11 @@ namespace UnityEngine
             }
         }
 
-        public T AddComponent<T>() where T : Component, new()
+        public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
+
+        public Component AddComponent(Type type)
         {
-            var c = new T();
+            var c = (Component)Activator.CreateInstance(type);
             Attach(c);
             if (c is MonoBehaviour m && activeInHierarchy) m.Activate();
             return c;
