@@ -44,7 +44,6 @@ namespace UnityEngine
                 Application.loadedLevelName = pendingLevelName;
                 pendingLevel = -2;
             }
-            Input.EndFrame();
         }
 
         private static void Send(string message)
@@ -147,14 +146,13 @@ namespace UnityEngine
         {
             clickThisFrame = pendingClick;
             pendingClick = false;
+            keysThisFrame.Clear();
             keysThisFrame.UnionWith(pendingKeys);
             pendingKeys.Clear();
             if (clickThisFrame && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(mousePosition), out RaycastHit hit))
                 foreach (var c in hit.collider.gameObject.components.ToArray())
                     if (c is MonoBehaviour m && m.isActiveAndEnabled) m.Send("OnMouseDown");
         }
-
-        internal static void EndFrame() { clickThisFrame = false; keysThisFrame.Clear(); }
 
         internal static void Reset()
         {
