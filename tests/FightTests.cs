@@ -39,6 +39,7 @@ public class FightTests : Scene
         foreach (var field in typeof(heroattack).GetFields())
             if (field.FieldType == typeof(GameObject) && !field.Name.StartsWith("Enemy")) field.SetValue(fighter, Obj(field.Name));
         fighter.cam4.SetActive(false);
+        fighter.joystick2.SetActive(false);
         fighter.MainCamera = fighter.MainCamer1 = cam;
         fighter.raycube = hero;
         fighter.target = Obj("target").AddComponent<TextMesh>();
@@ -230,6 +231,7 @@ public class FightTests : Scene
         Click(timer.fire1);
         Engine.Run(0.5f);
         Click(timer.fire2);
+        timer.muka();
         Assert.Equal(1, TimeController.elephanthealthcounter);
         Engine.Run(0.5f);
         Assert.True(Greyed(enemy, 0) && Anim(enemy).IsPlaying("hit"));

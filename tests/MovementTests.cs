@@ -257,7 +257,7 @@ public class MovementTests : Scene
         Assert.Equal(new Vector3(5, 2, 7), car.transform.position);
         Assert.Equal(Vector3.right, car.transform.forward);
         Assert.True(car.GetComponent<Rigidbody>().isKinematic && park.parking.activeSelf);
-        park.parkingRef.transform.position = new Vector3(-5, 0, 0);
+        park.parkingRef.transform.position = new Vector3(-5, 0, 3);
         car.transform.position = new Vector3(-5, 2, 0);
         Box("Parking", -5, 0, 0);
         Engine.Step();
