@@ -129,7 +129,8 @@ namespace UnityEngine
         private static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>(), keysThisFrame = new HashSet<KeyCode>();
         private static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
-        /// <summary>Host: the next frame sees mouse button 0 go down (and up) at this screen point.</summary>
+        /// <summary>Host: the next frame sees mouse button 0 go down and up at this screen point (a tap).
+        /// A frame's input stays readable until the next frame begins.</summary>
         public static void Click(Vector3 screenPoint) { mousePosition = screenPoint; pendingClick = true; }
         /// <summary>Host: the next frame sees this key go down and up.</summary>
         public static void PressKey(KeyCode key) { pendingKeys.Add(key); }

@@ -57,9 +57,10 @@ namespace UnityEngine
         public float radius = 0.5f;
         public float height = 2f;
         public Vector3 center = Vector3.zero;
-        private readonly HashSet<Collider> triggersInside = new HashSet<Collider>();
+        private HashSet<Collider> triggersInside = new HashSet<Collider>();
         internal override Vector3 LocalCenter { get { return center; } }
         internal override Vector3 LocalSize { get { return new Vector3(radius * 2f, height, radius * 2f); } }
+        internal override void ResetForClone() { triggersInside = new HashSet<Collider>(); }
 
         public void SimpleMove(Vector3 speed) { Move(speed * Time.deltaTime); }
 
