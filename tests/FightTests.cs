@@ -36,10 +36,7 @@ public class FightTests : Scene
         hero.AddComponent<Animation>();
         hero.AddComponent<AudioSource>();
         fighter = hero.AddComponent<heroattack>();
-        foreach (var field in typeof(heroattack).GetFields())
-            if (field.FieldType == typeof(GameObject) && !field.Name.StartsWith("Enemy")) field.SetValue(fighter, Obj(field.Name));
-        fighter.cam4.SetActive(false);
-        fighter.joystick2.SetActive(false);
+        Fill(fighter, name => name == "cam4" || name == "joystick2");
         fighter.MainCamera = fighter.MainCamer1 = cam;
         fighter.raycube = hero;
         fighter.target = Obj("target").AddComponent<TextMesh>();
@@ -187,9 +184,7 @@ public class FightTests : Scene
         LevelCamera();
         foreach (var name in new[] { "fire", "fire1", "fire2", "fire3", "fixCrane" })
             typeof(TimeController).GetField(name).SetValue(timer, Box(name, -4 + 2 * System.Array.IndexOf(new[] { "fire", "fire1", "fire2", "fire3", "fixCrane" }, name), -2, 10));
-        foreach (var field in typeof(TimeController).GetFields())
-            if (field.FieldType == typeof(GameObject) && field.GetValue(timer) == null) field.SetValue(timer, Obj(field.Name));
-        timer.firepause.SetActive(false);
+        Fill(timer, name => name == "firepause");
         timer.fixAnim.AddComponent<Animation>();
         fighterHero = Obj("hero", 50, 0, 0);
         fighterHero.AddComponent<CharacterController>();
@@ -198,8 +193,7 @@ public class FightTests : Scene
         fighterHero.AddComponent<firearea>();
         timer.dragon = fighterHero;
         fight = fighterHero.AddComponent<CollisionDetection>();
-        foreach (var field in typeof(CollisionDetection).GetFields())
-            if (field.FieldType == typeof(GameObject) && field.GetValue(fight) == null) field.SetValue(fight, Obj(field.Name, 0, -50, 0));
+        Fill(fight);
         fight.enemy.AddComponent<Animation>();
         fight.dragon = fighterHero;
         fight.fire1 = timer.fire1;

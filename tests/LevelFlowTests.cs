@@ -125,9 +125,7 @@ public class LevelFlowTests : Scene
         var intro = Obj("intro").AddComponent<T>();
         hero = Hidden("hero");
         hero.AddComponent<RadarSystem>().enabled = false;
-        foreach (var field in typeof(T).GetFields())
-            if (field.FieldType == typeof(GameObject) && field.GetValue(intro) == null)
-                field.SetValue(intro, field.Name.StartsWith("Enemy") || field.Name.EndsWith("btn") || field.Name == "joystick" ? Hidden(field.Name) : Obj(field.Name));
+        Fill(intro, name => name.StartsWith("Enemy") || name.EndsWith("btn") || name == "joystick");
         typeof(T).GetField("hero").SetValue(intro, hero);
         typeof(T).GetField("cameraCube").SetValue(intro, rig.gameObject);
         typeof(T).GetField("mainCamera2").SetValue(intro, camera);

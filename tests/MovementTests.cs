@@ -62,10 +62,8 @@ public class MovementTests : Scene
         var hero = Walker("hero");
         hero.AddComponent<AudioSource>();
         climber = hero.AddComponent<animationsControl>();
-        foreach (var field in typeof(animationsControl).GetFields())
-            if (field.FieldType == typeof(GameObject)) field.SetValue(climber, field.Name.StartsWith("Enemy") && !field.Name.EndsWith("fake") ? Hidden(field.Name) : Obj(field.Name, 0, 50, 0));
         climber.MainCamera = Camera.main.gameObject;
-        climber.joystickup.SetActive(false);
+        Fill(climber, name => name == "joystickup" || name.StartsWith("Enemy") && !name.EndsWith("fake"));
         climber.fall = new AudioClip("fall");
         Engine.Step();
         return hero;

@@ -29,6 +29,14 @@ public abstract class Scene
     /// <summary>An inactive object, as the scene holds dialogs and hidden buttons.</summary>
     protected static GameObject Hidden(string name) { var go = Obj(name); go.SetActive(false); return go; }
 
+    /// <summary>Gives each unset GameObject field of a script a plain object of its name, hidden where asked.</summary>
+    protected static void Fill(object script, System.Func<string, bool> hidden = null)
+    {
+        foreach (var field in script.GetType().GetFields())
+            if (field.FieldType == typeof(GameObject) && field.GetValue(script) == null)
+                field.SetValue(script, hidden != null && hidden(field.Name) ? Hidden(field.Name) : Obj(field.Name));
+    }
+
     protected static GameObject MainCamera(float x = 0, float y = 0, float z = 0)
     {
         var cam = Obj("Main Camera", x, y, z);
