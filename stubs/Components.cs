@@ -23,7 +23,6 @@ namespace UnityEngine
         public bool Play() { return Play("default"); }
         public bool Play(string name) { playing.Clear(); playing.Add(name); return true; }
         public void CrossFade(string name) { Play(name); }
-        public void Stop() { playing.Clear(); }
         public void Stop(string name) { playing.Remove(name); }
 
         public AnimationState this[string name]
@@ -54,7 +53,6 @@ namespace UnityEngine
         internal override void ResetForClone() { oneShots = new List<AudioClip>(); }
 
         public void Play() { isPlaying = true; playCount++; }
-        public void Stop() { isPlaying = false; }
         public void PlayOneShot(AudioClip oneShot) { oneShots.Add(oneShot); }
     }
 

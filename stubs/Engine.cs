@@ -120,7 +120,7 @@ namespace UnityEngine
         internal static void Reset() { now = 0; realTime = 0; deltaTime = 0; timeScale = 1f; }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
@@ -151,8 +151,7 @@ namespace UnityEngine
             keysThisFrame.UnionWith(pendingKeys);
             pendingKeys.Clear();
             if (clickThisFrame && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(mousePosition), out RaycastHit hit))
-                foreach (var c in hit.collider.gameObject.components.ToArray())
-                    if (c is MonoBehaviour m && m.isActiveAndEnabled) m.Send("OnMouseDown");
+                Physics.SendTo(hit.collider.gameObject, "OnMouseDown");
         }
 
         internal static void Reset()
@@ -165,7 +164,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { LinuxEditor, WindowsEditor, WindowsPlayer, Android, IPhonePlayer }
+    public enum RuntimePlatform { LinuxEditor, WindowsPlayer, Android }
 
     public static class Application
     {

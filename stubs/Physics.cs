@@ -108,10 +108,10 @@ namespace UnityEngine
             return list;
         }
 
-        internal static void SendTo(GameObject target, string message, object arg)
+        internal static void SendTo(GameObject target, string message, params object[] args)
         {
             foreach (var c in target.components.ToArray())
-                if (c is MonoBehaviour m && m.isActiveAndEnabled) m.Send(message, arg);
+                if (c is MonoBehaviour m && m.isActiveAndEnabled) m.Send(message, args);
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hit) { return Raycast(ray.origin, ray.direction, out hit, float.PositiveInfinity); }
