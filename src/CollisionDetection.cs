@@ -441,18 +441,18 @@ public class CollisionDetection : MonoBehaviour {
 					enemycollide = true;
 					
 					if(TimeController.elephanthealthcounter==1){
-						StartCoroutine("elehealthdelay1");
+						StartCoroutine("elehealthdelay1", enemy);
 						// hitanimation and hitanimation2 make sure the hit reaction plays only
 						// once per stage, even though this block runs every frame.
 						if(!hitanimation){
-							StartCoroutine("afterhit");
+							StartCoroutine("afterhit", enemy);
 							hitanimation = true;
 						}
 					}
 					else if(TimeController.elephanthealthcounter == 2){
-						StartCoroutine("elehealthdelay2");
+						StartCoroutine("elehealthdelay2", enemy);
 						if(!hitanimation2){
-						StartCoroutine("afterhit");
+						StartCoroutine("afterhit", enemy);
 							hitanimation2 = true;
 						}
 					}
@@ -460,8 +460,8 @@ public class CollisionDetection : MonoBehaviour {
 						// Setting deathcount to 3 first keeps this branch from firing again on the
 						// next frame. The kill is counted in firearea.counter.
 						deathcount = 3f;
-						StartCoroutine("elehealthdelay3");
-						StartCoroutine("deathanimation");
+						StartCoroutine("elehealthdelay3", enemy);
+						StartCoroutine("deathanimation", enemy);
 						StartCoroutine("enemy1afterdeathposition");
 						// The controller and collider are turned off so the dead enemy no longer
 						// triggers OnControllerColliderHit.
@@ -484,7 +484,8 @@ public class CollisionDetection : MonoBehaviour {
 		}
 		
 
-		// Second enemy slot, which follows the same pattern using the "2" variables.
+		// Second enemy slot, which follows the same pattern using the "2" variables and hands
+		// enemy2 to the coroutines it shares with the first slot.
 		if(ele2){
 			
 			if(deathcount2==3){
@@ -585,23 +586,23 @@ public class CollisionDetection : MonoBehaviour {
 					enemycollide2 = true;
 					
 					if(TimeController.elephanthealthcounter2==1){
-						StartCoroutine("elehealthdelay1");
+						StartCoroutine("elehealthdelay1", enemy2);
 						if(!hitanimation){
-							StartCoroutine("afterhit");
+							StartCoroutine("afterhit", enemy2);
 							hitanimation = true;
 						}
 					}
 					else if(TimeController.elephanthealthcounter2 == 2){
-						StartCoroutine("elehealthdelay2");
+						StartCoroutine("elehealthdelay2", enemy2);
 						if(!hitanimation2){
-							StartCoroutine("afterhit");
+							StartCoroutine("afterhit", enemy2);
 							hitanimation2 = true;
 						}
 					}
 					else if(TimeController.elephanthealthcounter2 == 3){
 						deathcount2 = 3f;
-						StartCoroutine("elehealthdelay3");
-						StartCoroutine("deathanimation");
+						StartCoroutine("elehealthdelay3", enemy2);
+						StartCoroutine("deathanimation", enemy2);
 						StartCoroutine("enemy1afterdeathposition");
 						enemy2.GetComponent<CharacterController>().enabled = false;
 						enemy2.GetComponent<BoxCollider>().enabled = false;
@@ -779,7 +780,7 @@ public class CollisionDetection : MonoBehaviour {
 	/// Lines up with the 0.8 s health delays, so the material swap and the hit reaction happen
 	/// together.
 	/// </summary>
-	IEnumerator afterhit(){
+	IEnumerator afterhit(GameObject enemy){
 		attackchecker = true;
 		yield return new WaitForSeconds(.8f);
 		(enemy.transform).GetComponent<Animation>().Stop("idle2");
@@ -792,7 +793,7 @@ public class CollisionDetection : MonoBehaviour {
 		attackchecker = false;
 	}
 	
-	IEnumerator deathanimation(){
+	IEnumerator deathanimation(GameObject enemy){
 		yield return new WaitForSeconds(.8f);
 		enemy.GetComponent<Animation>().CrossFade("death");
 		GetComponent<AudioSource> ().clip = hitsound2;
@@ -808,7 +809,7 @@ public class CollisionDetection : MonoBehaviour {
 	/// GetChild(0), GetChild(1) and GetChild(2) require the enemy to have at least three children.
 	/// chunks1, chunks2 and chunks3 limit each debris spawn to once per level.
 	/// </summary>
-	IEnumerator elehealthdelay1(){
+	IEnumerator elehealthdelay1(GameObject enemy){
 		yield return new WaitForSeconds(.8f);
 		ele = (enemy.transform.GetChild(0)).gameObject;
 		ele.GetComponent<Renderer>().material = theNewMaterial;
@@ -818,7 +819,7 @@ public class CollisionDetection : MonoBehaviour {
 		}
 	}
 
-	IEnumerator elehealthdelay2(){
+	IEnumerator elehealthdelay2(GameObject enemy){
 		yield return new WaitForSeconds(.8f);
 		ele = (enemy.transform.GetChild(1)).gameObject;
 		ele.GetComponent<Renderer>().material = theNewMaterial;
@@ -828,7 +829,7 @@ public class CollisionDetection : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator elehealthdelay3(){
+	IEnumerator elehealthdelay3(GameObject enemy){
 		yield return new WaitForSeconds(.8f);
 		ele = (enemy.transform.GetChild(2)).gameObject;
 		ele.GetComponent<Renderer>().material = theNewMaterial;
@@ -851,7 +852,7 @@ public class CollisionDetection : MonoBehaviour {
 			yield return new WaitForSeconds(3f);
 			print ("enemy collide"+enemycollide);
 			heart = true;
-			StartCoroutine("herohit");
+			StartCoroutine("herohit", enemy);
 			print ("count"+count);
 			yield return new WaitForSeconds(1.5f);
 			(enemy.transform).GetComponent<Animation>().Stop("attack1");
@@ -872,7 +873,7 @@ public class CollisionDetection : MonoBehaviour {
 			yield return new WaitForSeconds(3f);
 			print ("enemy collide"+enemycollide);
 			heart = true;
-			StartCoroutine("herohit");
+			StartCoroutine("herohit", enemy2);
 			print ("count"+count);
 			yield return new WaitForSeconds(1.5f);
 			(enemy2.transform).GetComponent<Animation>().Stop("attack1");
@@ -889,7 +890,7 @@ public class CollisionDetection : MonoBehaviour {
 	/// dragon goes back to idle only while count is 4 or less, so the fifth hit leaves it ready for
 	/// the death animation.
 	/// </summary>
-	IEnumerator herohit(){
+	IEnumerator herohit(GameObject enemy){
 		(enemy.transform).GetComponent<Animation>().CrossFade("attack1");
 		yield return new WaitForSeconds(.8f);
 		if(heart){

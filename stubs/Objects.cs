@@ -318,15 +318,18 @@ namespace UnityEngine
             Engine.behaviours.Remove(this);
         }
 
-        public Coroutine StartCoroutine(string methodName)
+        public Coroutine StartCoroutine(string methodName) { return StartNamed(methodName, new object[0]); }
+        public Coroutine StartCoroutine(string methodName, object value) { return StartNamed(methodName, new[] { value }); }
+
+        private Coroutine StartNamed(string methodName, object[] args)
         {
-            var m = FindMethod(GetType(), methodName, 0);
+            var m = FindMethod(GetType(), methodName, args.Length);
             if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            return Run((IEnumerator)m.Invoke(this, null), methodName);
+            return Run((IEnumerator)m.Invoke(this, args), methodName);
         }
 
         public Coroutine StartCoroutine(IEnumerator routine) { return Run(routine, null); }

@@ -246,11 +246,37 @@ public class FightTests : Scene
     }
 
     [Fact]
+    public void HitsOnTheSecondEnemyLandOnItAndLeaveTheFirstAsItWas()
+    {
+        BuildFireFight(10);
+        var enemy1 = Engage("enemy1");
+        Engine.Step();
+        enemy1.transform.position = new Vector3(50, 0, 20);
+        Engine.Step();
+        var enemy2 = Engage("enemy2");
+        Click(timer.fire1);
+        Engine.Run(1f);
+        Assert.True(Greyed(enemy2, 0) && Anim(enemy2).IsPlaying("hit"));
+        Engine.Run(1.1f);
+        Click(timer.fire1);
+        Engine.Run(1f);
+        Assert.True(Greyed(enemy2, 1) && Anim(enemy2).IsPlaying("hit"));
+        Engine.Run(1.1f);
+        Click(timer.fire1);
+        Engine.Run(1f);
+        Assert.True(Greyed(enemy2, 2) && Anim(enemy2).IsPlaying("death"));
+        Assert.False(Greyed(enemy1, 0) || Greyed(enemy1, 1) || Greyed(enemy1, 2));
+        Assert.True(Anim(enemy1).IsPlaying("walk"));
+    }
+
+    [Fact]
     public void TheSecondEnemyInReachTakesOneLifeEachAttackCycleUntilTheHeroDies()
     {
         BuildFireFight(10);
         var enemy2 = Engage("enemy2");
-        Engine.Run(8f);
+        Engine.Run(5.5f);
+        Assert.True(Anim(enemy2).IsPlaying("attack1"));
+        Engine.Run(2.5f);
         Assert.Equal(1, LivesLost());
         Assert.True(Anim(enemy2).IsPlaying("idle2"));
         Engine.Run(30f);
