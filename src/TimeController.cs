@@ -610,6 +610,15 @@ public GameObject rod;
 		}
 	
 	/// <summary>
+	/// Waits while the fix animation's clip plays, then the repaired crane takes its place.
+	/// </summary>
+	IEnumerator fixcran(){
+		yield return new WaitForSeconds (fixAnim.GetComponent<Animation>().clip.length);
+		fixAnim.SetActive (false);
+		mycrane.SetActive (true);
+	}
+
+	/// <summary>
 	/// The fire button is swapped for its paused version for 9.5 scaled seconds.
 	/// </summary>
 	IEnumerator tankfiree(){

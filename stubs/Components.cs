@@ -9,11 +9,19 @@ namespace UnityEngine
         public float speed = 1f;
     }
 
+    public class AnimationClip : Object
+    {
+        /// <summary>Seconds; the host sets it, as nothing is imported.</summary>
+        public float length;
+    }
+
     /// <summary>Keeps the clips playing: Play and CrossFade leave only the named clip playing, Stop removes it.</summary>
     public class Animation : Behaviour
     {
         private List<string> playing = new List<string>();
         private Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+        /// <summary>The default clip; the host gives it, as a scene would.</summary>
+        public AnimationClip clip;
 
         internal override void ResetForClone() { playing = new List<string>(playing); states = new Dictionary<string, AnimationState>(); }
 

@@ -184,8 +184,8 @@ public class FightTests : Scene
         LevelCamera();
         foreach (var name in new[] { "fire", "fire1", "fire2", "fire3", "fixCrane" })
             typeof(TimeController).GetField(name).SetValue(timer, Box(name, -4 + 2 * System.Array.IndexOf(new[] { "fire", "fire1", "fire2", "fire3", "fixCrane" }, name), -2, 10));
-        Fill(timer, name => name == "firepause");
-        timer.fixAnim.AddComponent<Animation>();
+        Fill(timer, name => name == "firepause" || name == "mycrane");
+        timer.fixAnim.AddComponent<Animation>().clip = new AnimationClip { length = 1.5f };
         fighterHero = Obj("hero", 50, 0, 0);
         fighterHero.AddComponent<CharacterController>();
         fighterHero.AddComponent<AudioSource>();
@@ -310,21 +310,32 @@ public class FightTests : Scene
     }
 
     [Fact]
-    public void FireOpensTheTankWindowAndTheCraneAndDiggerClicksWork()
+    public void FireOpensTheTankWindowAndTheDiggerClickWorks()
     {
         BuildFireFight(8);
         Click(timer.fire);
         Assert.True(TimeController.tankfire && timer.firepause.activeSelf && !timer.fire.activeSelf);
         Engine.Run(9.6f);
         Assert.True(timer.fire.activeSelf && !timer.firepause.activeSelf);
-        Click(timer.fixCrane);
-        Assert.True(timer.fixAnim.GetComponent<Animation>().isPlaying && !timer.fixCrane.activeSelf);
         timer.pizzaboy.SetActive(false);
         timer.controls.SetActive(false);
         var rigCam = Obj("rig").AddComponent<chartercam>();
         Camera.main.transform.SetParent(rigCam.transform);
         Click(Box("digger", 0, 3, 10, "digger"));
         Assert.True(timer.pizzaboy.activeSelf && timer.controls.activeSelf && !timer.diggerIcon.activeSelf);
+    }
+
+    [Fact]
+    public void TheCraneButtonPlaysTheFixThenShowsTheRepairedCrane()
+    {
+        BuildFireFight(8);
+        Click(timer.fixCrane);
+        Assert.True(timer.fixAnim.GetComponent<Animation>().isPlaying && !timer.fixCrane.activeSelf);
+        Engine.Run(1.4f);
+        Assert.True(timer.fixAnim.activeSelf && !timer.mycrane.activeSelf);
+        Engine.Run(0.2f);
+        Assert.True(!timer.fixAnim.activeSelf && timer.mycrane.activeSelf);
+        Assert.Empty(Errors);
     }
 
     private enemyDetector detector;
