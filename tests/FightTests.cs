@@ -182,8 +182,9 @@ public class FightTests : Scene
     {
         Load(level);
         LevelCamera();
-        foreach (var name in new[] { "fire", "fire1", "fire2", "fire3", "fixCrane" })
-            typeof(TimeController).GetField(name).SetValue(timer, Box(name, -4 + 2 * System.Array.IndexOf(new[] { "fire", "fire1", "fire2", "fire3", "fixCrane" }, name), -2, 10));
+        var buttons = new[] { "fire", "fire1", "fire2", "fire3", "fixCrane" };
+        for (int i = 0; i < buttons.Length; i++)
+            typeof(TimeController).GetField(buttons[i]).SetValue(timer, Box(buttons[i], -4 + 2 * i, -2, 10));
         Fill(timer, name => name == "firepause" || name == "mycrane");
         timer.fixAnim.AddComponent<Animation>().clip = new AnimationClip { length = 1.5f };
         fighterHero = Obj("hero", 50, 0, 0);

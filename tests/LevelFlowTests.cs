@@ -46,29 +46,21 @@ public class LevelFlowTests : Scene
         var camera = MainCamera();
         rig = Rig(camera);
         var start = Obj("lvlStart").AddComponent<lvlStart>();
-        start.MD = Obj("MD");
-        start.timebg = Obj("timebg");
-        start.target = Obj("target");
-        start.hero = Hidden("hero");
-        start.buttons = Hidden("buttons");
-        start.joyssticks = Hidden("joysticks");
         start.paused = Box("pause", 3, 2, 10);
         start.paused.GetComponent<BoxCollider>().enabled = false;
         start.mainCamera2 = camera;
-        start.enemyFake = Obj("enemyFake");
+        start.enemy1 = Obj("enemy1");
+        start.enemy1.AddComponent<Animation>();
+        start.gunParticlesPos = Obj("gun", 1, 1, 1);
+        start.gunparticles = Obj("particles", 0, -100, 0);
+        start.gunparticles.tag = "particles";
+        Fill(start, name => name == "hero" || name == "buttons" || name == "joyssticks" || name == "enemy2" || name == "enemy3");
         for (int i = 0; i < 15; i++)
         {
             var fake = Obj("fake" + i, parent: start.enemyFake.transform);
             fake.AddComponent<Animation>();
             fake.AddComponent<CharterScript>().enabled = false;
         }
-        start.enemy1 = Obj("enemy1");
-        start.enemy1.AddComponent<Animation>();
-        start.enemy2 = Hidden("enemy2");
-        start.enemy3 = Hidden("enemy3");
-        start.gunParticlesPos = Obj("gun", 1, 1, 1);
-        start.gunparticles = Obj("particles", 0, -100, 0);
-        start.gunparticles.tag = "particles";
         Engine.Step();
         Assert.False(start.MD.activeSelf);
         Assert.True(start.hero.activeSelf && start.buttons.activeSelf && start.joyssticks.activeSelf);

@@ -71,18 +71,13 @@ public abstract class Scene
     {
         var cam = MainCamera();
         dialogs = cam.AddComponent<GameDialogs>();
-        dialogs.success = Hidden("success");
-        dialogs.failed = Hidden("failed");
-        dialogs.timesup = Hidden("timesup");
-        dialogs.gameover = Hidden("gameover");
-        dialogs.paused = Hidden("paused");
-        dialogs.allBG = Hidden("allBG");
-        dialogs.loading = Hidden("loading");
         dialogs.hero = Obj("radar hero");
         dialogs.hero.AddComponent<RadarSystem>();
         dialogs.kickbtn = Obj("kick");
         dialogs.punchbtn = Obj("punch");
         dialogs.joystickcontrols = Obj("joystickcontrols");
+        // The dialogs and pads start hidden; Start finds the pause button itself.
+        Fill(dialogs, name => name != "btn_Paused");
         dialogs.tmcash = Obj("cash").AddComponent<TextMesh>();
         pauseButton = Box("pause", 3, 2, 10);
         pauseButton.transform.SetParent(Obj("controllers").transform);
