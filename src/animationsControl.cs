@@ -172,15 +172,15 @@ public class animationsControl : MonoBehaviour {
 	void OnControllerColliderHit(ControllerColliderHit hit)
 	{
 
-		// Any hit that is not water shows the buttons again, so the buttons follow whatever
-		// surface was touched last.
+		// Any hit that is not water shows the buttons again while the hero lives, so the buttons
+		// follow whatever surface was touched last.
 		if(hit.collider.tag == "Water") {
 			print ("water");
 			animwater=true;
 			buttons.SetActive(false);
 		} else {
 			animwater=false;
-			buttons.SetActive(true);
+			buttons.SetActive(!B_death);
 		}
 
 		// B_death lets this fire only once per life; the controller reports hits every frame it

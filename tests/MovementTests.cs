@@ -118,6 +118,7 @@ public class MovementTests : Scene
         Assert.True(hero.GetComponent<Animation>().IsPlaying("dieforward"));
         Assert.False(Camera.main.GetComponent<JoystickEvent>().enabled || climber.joystickorg.activeSelf);
         MoveTo(hero, 0);
+        Assert.False(climber.buttons.activeSelf);
         Assert.Equal(new[] { climber.fall, climber.fall }, hero.GetComponent<AudioSource>().oneShots);
         Engine.Run(5f);
         Assert.False(dialogs.failed.activeSelf);
