@@ -22,6 +22,7 @@ public class ExitButton : MonoBehaviour
 
     private void On_ButtonUp(string buttonName)
     {
-        UnityEngine.Application.LoadLevel("StartMenu");
+        if (buttonName == name)
+            UnityEngine.Application.LoadLevel("StartMenu");
     }
 }

@@ -10,6 +10,11 @@ public class Monster : MonoBehaviour
         EasyTouch.On_TouchStart += new EasyTouch.TouchStartHandler(this.On_TouchStart);
     }
 
+    private void OnDisable()
+    {
+        EasyTouch.On_TouchStart -= new EasyTouch.TouchStartHandler(this.On_TouchStart);
+    }
+
     private void On_TouchStart(Gesture gesture)
     {
         // Any picked object is destroyed and replaced, not only this monster.

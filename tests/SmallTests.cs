@@ -17,8 +17,14 @@ public class SmallTests : Scene
         Input.Click(new Vector3(400, 470, 0));
         Engine.Step();
         Assert.Single(GameObject.FindGameObjectsWithTag("monster"));
+        var gone = Obj("old spawner").AddComponent<Monster>();
+        gone.enemy = monster.enemy;
+        Engine.Step();
+        Object.Destroy(gone.gameObject);
+        Engine.Step();
         Click(rock);
         Assert.True(rock == null);
+        Assert.Equal(2, GameObject.FindGameObjectsWithTag("monster").Length);
         var spawned = GameObject.FindGameObjectsWithTag("monster")[1];
         Assert.Equal(0.6f, spawned.transform.position.z, 3);
         Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector3(0, 480, 0.6f)).y, spawned.transform.position.y, 3);
@@ -31,7 +37,12 @@ public class SmallTests : Scene
         var button = Box("exit", 0, 0, 5);
         button.AddComponent<EasyButton>();
         button.AddComponent<ExitButton>();
+        var other = Box("other", 2, 0, 5);
+        other.AddComponent<EasyButton>();
         Engine.Step();
+        Click(other);
+        Engine.Step();
+        Assert.NotEqual("StartMenu", Application.loadedLevelName);
         Click(button);
         Engine.Step();
         Assert.Equal("StartMenu", Application.loadedLevelName);
