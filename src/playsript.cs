@@ -361,7 +361,6 @@ public float speed2=1;
 				// rate.
 				clone.transform.position=Vector3.MoveTowards(clone.transform.position,firemove,step);
 					
-					StartCoroutine("firee");
 				
 				
 				
@@ -411,6 +410,9 @@ public float speed2=1;
 				Physics.IgnoreCollision( clone.GetComponent<Collider>(),	dragonMouthPosition.transform.root.GetComponent<Collider>());
 				
 				check=true;
+				// One flight timer a shot; an earlier shot's timer would cut this one short.
+				StopCoroutine("firee");
+				StartCoroutine("firee");
                 
 				}
 			

@@ -11,15 +11,15 @@ public class ShootingTests : Scene
         return tank;
     }
 
-    [Fact]
-    public void TheFireWindowShootsAProjectileThatBlowsUpTanksUntilTheGoal()
+    /// <summary>Scene 8's timer with its fire button, and a shooter at x 100 facing +z.</summary>
+    private playsript BuildGun()
     {
         Load(8);
         LevelCamera();
         timer.fire = Box("fire", -3, -2, 10);
         timer.firepause = Hidden("firepause");
         var shooter = Box("shooter", 100, 0, 0);
-        var audio = shooter.AddComponent<AudioSource>();
+        shooter.AddComponent<AudioSource>();
         var gun = shooter.AddComponent<playsript>();
         gun.count = Obj("count").AddComponent<TextMesh>();
         gun.dragonMouthPosition = Obj("mouth", 100, 0, 3, shooter.transform);
@@ -29,6 +29,15 @@ public class ShootingTests : Scene
         gun.tank3fire = Hidden("tank3fire");
         gun.tank4fire = Hidden("tank4fire");
         gun.blast = new AudioClip("blast");
+        return gun;
+    }
+
+    [Fact]
+    public void TheFireWindowShootsAProjectileThatBlowsUpTanksUntilTheGoal()
+    {
+        var gun = BuildGun();
+        var shooter = gun.gameObject;
+        var audio = shooter.GetComponent<AudioSource>();
         var tank2 = Tank("tank2", 100, 10);
         var tank3 = Tank("tank3", 110, 10);
         var ground = Box("ground", 100, 0, 5, "ground");
@@ -53,6 +62,27 @@ public class ShootingTests : Scene
         Assert.False(dialogs.success.activeSelf);
         Engine.Run(3f);
         Assert.True(dialogs.success.activeSelf);
+    }
+
+    [Fact]
+    public void AnEarlierShotsFlightTimeDoesNotCutTheNextShotShort()
+    {
+        var gun = BuildGun();
+        var ground = Box("ground", 100, 0, 5, "ground");
+        Tank("tank2", 100, 10);
+        var wall = Box("far wall", 1100, 0, 0);
+        Engine.Step();
+        Click(timer.fire);
+        Engine.Run(8f);
+        ground.SetActive(false);
+        Engine.Run(1.6f);
+        Assert.True(gun.tank2fire.activeSelf);
+        gun.transform.LookAt(wall.transform);
+        Click(timer.fire);
+        var second = gun.clone;
+        Engine.Run(4.8f);
+        Assert.False(second == null);
+        Assert.True(second.transform.position.x > 300);
     }
 
     [Fact]
