@@ -109,7 +109,7 @@ public class playerscript : MonoBehaviour {
 				lifegreen3.SetActive(false);
 				
 				// The red bar stays two seconds longer than the green bars.
-				StartCoroutine("lifereddisable");
+				StartCoroutine("lifereddisable", lifered);
 
 			}
 			
@@ -176,7 +176,7 @@ public class playerscript : MonoBehaviour {
 
 				lifegreen3.SetActive(false);
 				
-				StartCoroutine("lifereddisable");
+				StartCoroutine("lifereddisable", lifered);
 
 			}
 			
@@ -235,7 +235,7 @@ public class playerscript : MonoBehaviour {
 
 				lifegreen3.SetActive(false);
 				
-				StartCoroutine("lifereddisable");
+				StartCoroutine("lifereddisable", lifered);
 
 			}
 
@@ -297,7 +297,7 @@ public class playerscript : MonoBehaviour {
 
 				lifegreen3.SetActive(false);
 				
-				StartCoroutine("lifereddisable");
+				StartCoroutine("lifereddisable", lifered);
 
 			}
 			
@@ -315,10 +315,10 @@ public class playerscript : MonoBehaviour {
 	}
 		
 		/// <summary>
-		/// Only the last enemy stored in lifered is hidden; a second kill within two seconds
-		/// overwrites it.
+		/// Hides the red bar it is handed, so each killed enemy's bar goes even when a second kill
+		/// comes within two seconds.
 		/// </summary>
-		IEnumerator lifereddisable()
+		IEnumerator lifereddisable(GameObject lifered)
 		{
 			
 				yield return new WaitForSeconds(2f);
