@@ -1413,6 +1413,16 @@ public class heroattack: MonoBehaviour{
 		Joystick.SetActive(false);
 		punchBtn.SetActive(false);
 		kickbtn.SetActive(false);
+		// The button of the move that comes next may be any of the cycle's.
+		punchbtn2.SetActive(false);
+		punchbtn3.SetActive(false);
+		punchbtn4.SetActive(false);
+		punchbtn5.SetActive(false);
+		punchbtn6.SetActive(false);
+		kickbtn2.SetActive(false);
+		kickbtn3.SetActive(false);
+		kickbtn4.SetActive(false);
+		kickbtn5.SetActive(false);
 		
 		
 		

@@ -109,12 +109,14 @@ public class FightTests : Scene
     {
         BuildHeroFight(5, enemy1z: 50);
         heroattack.EnemyCount = 4;
+        fighter.punchButton();
         Engine.Run(1f);
         Assert.False(fighter.cam4.activeSelf);
+        Assert.True(fighter.punchbtn2.activeSelf);
         heroattack.EnemyCount = 5;
         Engine.Run(1f);
         Assert.True(fighter.cam4.activeSelf);
-        Assert.False(fighter.Joystick.activeSelf || fighter.punchBtn.activeSelf);
+        Assert.False(fighter.Joystick.activeSelf || fighter.punchBtn.activeSelf || fighter.punchbtn2.activeSelf || fighter.kickbtn.activeSelf);
         rig.endView.position = new Vector3(0, 30, 0);
         Engine.Run(5.5f);
         Assert.Equal(rig.endView.position, rig.transform.position);
