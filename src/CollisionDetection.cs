@@ -458,8 +458,10 @@ public class CollisionDetection : MonoBehaviour {
 					}
 					else if(TimeController.elephanthealthcounter == 3){
 						// Setting deathcount to 3 first keeps this branch from firing again on the
-						// next frame. The kill is counted in firearea.counter.
+						// next frame. The kill is counted in firearea.counter. The next "enemy1"
+						// touched is a new one, so its first contact sets deathcount back to 0.
 						deathcount = 3f;
+						daethcountcheckenemy1 = false;
 						StartCoroutine("elehealthdelay3", enemy);
 						StartCoroutine("deathanimation", enemy);
 						StartCoroutine("enemy1afterdeathposition");
@@ -527,6 +529,7 @@ public class CollisionDetection : MonoBehaviour {
 			}
 			}
 			if(ds3 >6 && deathcount2==0){
+				ele2 = false;
 					print ("ssssssssssssssssssssssssss"+deathcount);
 				
 				((enemy2.transform.GetComponent<CharterScript>())).enabled = true;
@@ -601,6 +604,7 @@ public class CollisionDetection : MonoBehaviour {
 					}
 					else if(TimeController.elephanthealthcounter2 == 3){
 						deathcount2 = 3f;
+						daethcountcheckenemy2 = false;
 						StartCoroutine("elehealthdelay3", enemy2);
 						StartCoroutine("deathanimation", enemy2);
 						StartCoroutine("enemy1afterdeathposition");
@@ -893,7 +897,7 @@ public class CollisionDetection : MonoBehaviour {
 	IEnumerator herohit(GameObject enemy){
 		(enemy.transform).GetComponent<Animation>().CrossFade("attack1");
 		yield return new WaitForSeconds(.8f);
-		if(heart){
+		if(heart && count < playerLife.Length){
 			playerLife[count++].SetActive(false);
 			anim = dragon.gameObject.GetComponent<Animation>();
 			(dragon.transform).GetComponent<Animation>().CrossFade("hit");

@@ -251,11 +251,18 @@ public class FightTests : Scene
     [Fact]
     public void HitsOnTheSecondEnemyLandOnItAndLeaveTheFirstAsItWas()
     {
-        BuildFireFight(10);
+        BuildFireFight(5);
         var enemy1 = Engage("enemy1");
         Engine.Step();
         enemy1.transform.position = new Vector3(50, 0, 20);
         Engine.Step();
+        var stray = Engage("enemy2");
+        Engine.Step();
+        stray.transform.position = new Vector3(50, 0, 20);
+        Engine.Step();
+        fight.character.transform.position = new Vector3(1, 2, 3);
+        Engine.Step();
+        Assert.Equal(new Vector3(1, 2, 3), fight.character.transform.position);
         var enemy2 = Engage("enemy2");
         Click(timer.fire1);
         Engine.Run(1f);
@@ -270,6 +277,10 @@ public class FightTests : Scene
         Assert.True(Greyed(enemy2, 2) && Anim(enemy2).IsPlaying("death"));
         Assert.False(Greyed(enemy1, 0) || Greyed(enemy1, 1) || Greyed(enemy1, 2));
         Assert.True(Anim(enemy1).IsPlaying("walk"));
+        var another = Engage("enemy2");
+        for (int i = 0; i < 3; i++) { Engine.Run(1.1f); Click(timer.fire1); Engine.Run(1f); }
+        Assert.True(Greyed(another, 2) && Anim(another).IsPlaying("death"));
+        Assert.Equal(2, firearea.counter);
     }
 
     [Fact]
