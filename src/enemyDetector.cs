@@ -40,6 +40,7 @@ public class enemyDetector : MonoBehaviour {
     public AudioClip deathSound;
     public static bool canPunch = true;
     public static bool canPunch2 = true;
+    private bool enemyActing; // an enemyAction is winding up, so Update starts no other
 
     // Use this for initialization
     void Start ()
@@ -68,12 +69,15 @@ public class enemyDetector : MonoBehaviour {
             enemyCanAct = false;
             transform.GetComponent<LookAtTarget2>().enabled = false;
             enemyLifeCount = 0;
-            StopAllCoroutines();
+            // enemyReact runs on to give the punch back, and enemyDeath to remove the dead enemy.
+            StopCoroutine("enemyAction");
+            StopCoroutine("playerReact");
+            enemyActing = false;
             DetectEnemyNum.anicontroller = true;
         }
         
 
-        if (enemyCanAct == false && PlayerDetector.distance <= 1.5f)//Enemy may start to  pull Action 
+        if (enemyCanAct == false && !enemyActing && PlayerDetector.distance <= 1.5f)//Enemy may start to  pull Action 
         {
             if(Application.loadedLevel == 3 ||Application.loadedLevel == 8 || Application.loadedLevel == 13 )
             {
@@ -85,6 +89,7 @@ public class enemyDetector : MonoBehaviour {
         else if(enemyCanAct == true)//Enemy Must stop for action..
         {
             StopCoroutine("enemyAction");
+            enemyActing = false;
         }
 
         // Unity's bool test is false once the enemy is destroyed in enemyDeath, so this whole
@@ -129,6 +134,8 @@ public class enemyDetector : MonoBehaviour {
                 enemyLifeCount = 0; // reseting life for future enemy ..
 
                 StopCoroutine("enemyReact");
+                // The punch that enemyReact would give back comes with the next enemy detected.
+                DetectEnemyNum.anicontroller = true;
                 // Keeping this true makes the else branch above stop enemyAction every frame.
                 enemyCanAct = true;
                Enemies[DetectEnemyNum.enemyTag - 1].transform.GetChild(0).gameObject.SetActive(false);
@@ -185,7 +192,8 @@ public class enemyDetector : MonoBehaviour {
 
     IEnumerator enemyAction() //Main Base of level 3
     {
-        // The bar drains for the 1.1 s wind-up until line 234 clears the flag.
+        // The bar drains for the 1.1 s wind-up until the end of this coroutine clears the flag.
+        enemyActing = true;
         bar2.playerHealth = true;//Giving hit to player
         yield return new WaitForSeconds(1f);
         audio.PlayOneShot(punchSound);//enemy attack sound

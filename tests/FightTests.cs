@@ -367,6 +367,7 @@ public class FightTests : Scene
         manager.AddComponent<LookAtTarget2>().target = punchHero.transform;
         detector = manager.AddComponent<enemyDetector>();
         detector.player = punchHero;
+        detector.punchSound = new AudioClip("punch");
         detector.Enemies = new[] { Enemy("first", 20, 0), Enemy("second", 0, 0.9f) };
         for (int i = 0; i < 2; i++)
         {
@@ -386,6 +387,7 @@ public class FightTests : Scene
     {
         var bar = BuildBeatPunch(13);
         var enemy = detector.Enemies[1];
+        var sounds = detector.GetComponent<AudioSource>().oneShots;
         Engine.Step();
         Assert.Equal(2, DetectEnemyNum.enemyTag);
         Assert.False(enemy.GetComponent<CharterScript>().enabled);
@@ -394,6 +396,7 @@ public class FightTests : Scene
         Assert.True(bar.transform.localScale.x < 0.72f);
         Engine.Run(0.2f);
         Assert.True(Anim(enemy).IsPlaying("attack1"));
+        Assert.Single(sounds.FindAll(c => c == detector.punchSound));
         Engine.Run(0.2f);
         Assert.True(Anim(punchHero).IsPlaying("hit"));
         Engine.Run(2.5f);
@@ -416,6 +419,37 @@ public class FightTests : Scene
         Assert.True(Anim(enemy).IsPlaying("death"));
         Engine.Run(2f);
         Assert.True(enemy == null);
+    }
+
+    [Fact]
+    public void AfterAKillTheNextEnemyCanBePunchedAndWalkingAwayLeavesNoHitOrDeathUndone()
+    {
+        BuildBeatPunch(13);
+        Engine.Step();
+        for (int i = 0; i < 3; i++) { detector.btn_Punch(); Engine.Run(2.2f); }
+        Assert.True(detector.Enemies[1] == null);
+        var next = detector.Enemies[0];
+        var body = next.transform.GetChild(0);
+        next.transform.position = new Vector3(0, 0, 0.9f);
+        Engine.Step();
+        detector.btn_Punch();
+        Engine.Step();
+        Assert.False(body.GetChild(1).gameObject.activeSelf);
+        Engine.Run(0.5f);
+        punchHero.transform.position = new Vector3(0, 0, -5);
+        Engine.Run(2f);
+        punchHero.transform.position = new Vector3(-1.2f, 0, 0.9f);
+        Engine.Step();
+        var sounds = detector.GetComponent<AudioSource>().oneShots;
+        int before = sounds.Count;
+        detector.btn_Punch();
+        Assert.Equal(before + 1, sounds.Count);
+        for (int i = 0; i < 2; i++) { Engine.Run(2.2f); detector.btn_Punch(); }
+        Engine.Step();
+        Assert.False(body.gameObject.activeSelf);
+        punchHero.transform.position = new Vector3(0, 0, -5);
+        Engine.Run(2.1f);
+        Assert.True(next == null);
     }
 
     [Fact]
