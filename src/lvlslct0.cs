@@ -20,20 +20,18 @@ public class lvlslct0 : UnityEngine.MonoBehaviour {
         {
             if (UnityEngine.Input.GetMouseButtonDown(0))
             {
-                UnityEngine.Debug.Log((object) ((UnityEngine.Object) this.hit.collider).name);
-                if (((UnityEngine.Object) this.hit.collider).name == "story1")
+                UnityEngine.Debug.Log(this.hit.collider.name);
+                if (this.hit.collider.name == "story1")
                 {
                     UnityEngine.Application.LoadLevel(2);
                 }
-                if (((UnityEngine.Object) this.hit.collider).name == "story2")
+                if (this.hit.collider.name == "story2")
                 {
-                    // 0x12 is build index 18.
-                    UnityEngine.Application.LoadLevel(0x12);
+                    UnityEngine.Application.LoadLevel(18);
                 }
-                if (((UnityEngine.Object) this.hit.collider).name == "story3")
+                if (this.hit.collider.name == "story3")
                 {
-                    // 0x13 is build index 19.
-                    UnityEngine.Application.LoadLevel(0x13);
+                    UnityEngine.Application.LoadLevel(19);
                 }
             }
         }
