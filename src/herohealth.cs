@@ -33,7 +33,7 @@ public class herohealth : UnityEngine.MonoBehaviour {
         this.buttons.SetActive(false);
         this.superman.GetComponent<UnityEngine.Animation>().CrossFade("dieforward");
         yield return new UnityEngine.WaitForSeconds(8f);
-        ((UnityEngine.Component) ((UnityEngine.Component) this).transform).gameObject.GetComponent<GameDialogs>().Dia_Failed();
+        this.gameObject.GetComponent<GameDialogs>().Dia_Failed();
         // This freezes scaled time and physics until something sets timeScale back.
         UnityEngine.Time.timeScale = 0f;
     }
