@@ -22,8 +22,4 @@ public class Bullet : MonoBehaviour
             Destroy(gameObject);
         }
     }
-
-    public Bullet()
-    {
-    }
 }

@@ -13,8 +13,4 @@ public class ManualControl : MonoBehaviour
             this.Joystick.On_Manual(new Vector2(Input.GetAxis("Horizontal"), Input.GetAxis("Vertical")));
         }
     }
-
-    public ManualControl()
-    {
-    }
 }

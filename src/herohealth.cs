@@ -20,10 +20,6 @@ public class herohealth : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject MainCamera;
     public UnityEngine.GameObject joystick;
 
-    public herohealth()
-    {
-    }
-
     /// <summary>
     /// WaitForSeconds runs on scaled time, so timeScale must be set to 0 only after the wait.
     /// Setting it earlier would make the wait never finish.
