@@ -27,7 +27,6 @@ public class levlstart : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject Enemy7;
     public UnityEngine.GameObject clone;
     public UnityEngine.GameObject chunks;
-    private float step;
     private float speed = 10f;
 
     private void Start()
@@ -41,14 +40,13 @@ public class levlstart : UnityEngine.MonoBehaviour {
     {
         // Maximum distance per frame, independent of frame rate. At speed 10 and 60 fps this is
         // about 0.167 units.
-        float num = this.speed * UnityEngine.Time.deltaTime;
-        num = this.speed * UnityEngine.Time.deltaTime;
+        float step = this.speed * UnityEngine.Time.deltaTime;
         if (cameramove)
         {
             // MoveTowards never overshoots, so clone and cameraCube come to rest exactly on
             // heroCube3.
-            this.clone.transform.position = UnityEngine.Vector3.MoveTowards(this.clone.transform.position, this.heroCube3.transform.position, num);
-            this.cameraCube.transform.position = UnityEngine.Vector3.MoveTowards(this.cameraCube.transform.position, this.heroCube3.transform.position, num);
+            this.clone.transform.position = UnityEngine.Vector3.MoveTowards(this.clone.transform.position, this.heroCube3.transform.position, step);
+            this.cameraCube.transform.position = UnityEngine.Vector3.MoveTowards(this.cameraCube.transform.position, this.heroCube3.transform.position, step);
         }
     }
 

@@ -29,7 +29,6 @@ public class lvlStartlvl2 : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject chunks2;
     public UnityEngine.GameObject clone2;
     private static bool particles;
-    private float step;
     public float speed = 10f;
 
     private void Start()
@@ -42,8 +41,7 @@ public class lvlStartlvl2 : UnityEngine.MonoBehaviour {
 
     private void Update()
     {
-        float num = this.speed * UnityEngine.Time.deltaTime;
-        num = this.speed * UnityEngine.Time.deltaTime;
+        float step = this.speed * UnityEngine.Time.deltaTime;
         if (cameramove)
         {
             if (!particles)
@@ -51,7 +49,7 @@ public class lvlStartlvl2 : UnityEngine.MonoBehaviour {
                 particles = true;
             }
             // Only cameraCube glides here, at speed units per second.
-            this.cameraCube.transform.position = UnityEngine.Vector3.MoveTowards(this.cameraCube.transform.position, this.heroCube3.transform.position, num);
+            this.cameraCube.transform.position = UnityEngine.Vector3.MoveTowards(this.cameraCube.transform.position, this.heroCube3.transform.position, step);
         }
     }
 
