@@ -7,12 +7,12 @@ public class Monster : MonoBehaviour
 
     private void OnEnable()
     {
-        EasyTouch.On_TouchStart += new EasyTouch.TouchStartHandler(this.On_TouchStart);
+        EasyTouch.On_TouchStart += On_TouchStart;
     }
 
     private void OnDisable()
     {
-        EasyTouch.On_TouchStart -= new EasyTouch.TouchStartHandler(this.On_TouchStart);
+        EasyTouch.On_TouchStart -= On_TouchStart;
     }
 
     private void On_TouchStart(Gesture gesture)
@@ -30,7 +30,7 @@ public class Monster : MonoBehaviour
         if (enemy != null)
         {
             // Random x along the top screen edge, at twice the near clip distance from the camera.
-            Instantiate(enemy, Camera.main.ScreenToWorldPoint(new Vector3((float) UnityEngine.Random.Range(0, Screen.width), (float) Screen.height, Camera.main.nearClipPlane * 2f)), Quaternion.identity);
+            Instantiate(enemy, Camera.main.ScreenToWorldPoint(new Vector3(UnityEngine.Random.Range(0, Screen.width), Screen.height, Camera.main.nearClipPlane * 2f)), Quaternion.identity);
         }
     }
 }
