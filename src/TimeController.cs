@@ -133,7 +133,7 @@ public GameObject rod;
 		levelCompl=false;
 		// The limit comes from the current scene's build index, so every scene index in use needs
 		// an entry in timeToCompleteLevels. An index past the end throws here.
-		timeToCompleteLevel=timeToCompleteLevels[(int)Application.loadedLevel];
+		timeToCompleteLevel=timeToCompleteLevels[Application.loadedLevel];
 		checkIt=false;
 
 		counter = 1;
@@ -462,7 +462,7 @@ public GameObject rod;
 
 		// Casting to int truncates toward zero. For example, 179.7 shows as "179/180", and -0.4
 		// shows as "0/180".
-		timeTM.text = ((int)timeToCompleteLevel).ToString()+"/"+timeToCompleteLevels[(int)Application.loadedLevel].ToString();
+		timeTM.text = ((int)timeToCompleteLevel).ToString()+"/"+timeToCompleteLevels[Application.loadedLevel].ToString();
 	}
 
 	/// <summary>

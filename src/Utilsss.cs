@@ -8,7 +8,7 @@ public class Utilsss {
 	/// </summary>
 	public static float getX(float valX) {
 		float temp = ((valX / 800) * 100);	
-		return (((float)temp / 100) * Screen.width); 
+		return ((temp / 100) * Screen.width); 
 	}
 	
 	/// <summary>
@@ -16,7 +16,7 @@ public class Utilsss {
 	/// </summary>
 	public static float getY(float valY) {
 		float temp = ((valY / 480) * 100);	
-		return (((float)temp / 100) * Screen.height); 
+		return ((temp / 100) * Screen.height); 
 	}
 	
 	/*---------------------------------------
@@ -36,12 +36,12 @@ public class Utilsss {
 	public static float percX(float valX)
 	{
 		float temp = ((valX / 800) * 100);	
-		return (((float)temp / 100) * Screen.width); 
+		return ((temp / 100) * Screen.width); 
 	}
 	
 	public static float percY(float valY)
 	{
 		float temp = ((valY / 480) * 100);	
-		return (((float)temp / 100) * Screen.height); 
+		return ((temp / 100) * Screen.height); 
 	}
 }
