@@ -78,7 +78,7 @@ public class playerscript : MonoBehaviour {
 				firearea.counter++;
 				
 				
-			(hit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+			hit.collider.gameObject.GetComponent<BoxCollider>().enabled=false;
 				
 				
 				
@@ -96,7 +96,7 @@ public class playerscript : MonoBehaviour {
 				
 		    round =    hit.collider.gameObject.transform.GetChild(4).gameObject;
 				
-			((hit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+			hit.collider.gameObject.transform.GetComponent<CharterScript>().enabled=false;
 
 				
 			 round.SetActive(false);
@@ -148,7 +148,7 @@ public class playerscript : MonoBehaviour {
 				firearea.counter++;
 				
 				
-			(backhit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+			backhit.collider.gameObject.GetComponent<BoxCollider>().enabled=false;
 				
 				
 				
@@ -164,7 +164,7 @@ public class playerscript : MonoBehaviour {
 				
 		    round =    backhit.collider.gameObject.transform.GetChild(4).gameObject;
 				
-			((backhit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+			backhit.collider.gameObject.transform.GetComponent<CharterScript>().enabled=false;
 
 				
 			 round.SetActive(false);
@@ -207,7 +207,7 @@ public class playerscript : MonoBehaviour {
 				firearea.counter++;
 				
 				
-			(lefthit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+			lefthit.collider.gameObject.GetComponent<BoxCollider>().enabled=false;
 				
 				
 				
@@ -223,7 +223,7 @@ public class playerscript : MonoBehaviour {
 				
 		    round =    lefthit.collider.gameObject.transform.GetChild(4).gameObject;
 				
-			((lefthit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+			lefthit.collider.gameObject.transform.GetComponent<CharterScript>().enabled=false;
 
 				
 			 round.SetActive(false);
@@ -269,7 +269,7 @@ public class playerscript : MonoBehaviour {
 				firearea.counter++;
 				
 				
-			(ritehit.collider.gameObject.GetComponent("BoxCollider") as BoxCollider).enabled=false;
+			ritehit.collider.gameObject.GetComponent<BoxCollider>().enabled=false;
 				
 				
 				
@@ -285,7 +285,7 @@ public class playerscript : MonoBehaviour {
 				
 		    round =    ritehit.collider.gameObject.transform.GetChild(4).gameObject;
 				
-			((ritehit.collider.gameObject.transform.GetComponent(typeof(CharterScript)))as CharterScript).enabled=false;
+			ritehit.collider.gameObject.transform.GetComponent<CharterScript>().enabled=false;
 
 				
 			 round.SetActive(false);
