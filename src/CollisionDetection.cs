@@ -377,7 +377,7 @@ public class CollisionDetection : MonoBehaviour {
 				if(deathcount==0){
 					print ("ssssssssssssssssssssssssss"+deathcount);
 
-				((enemy.transform.GetComponent<CharterScript>())).enabled = true;
+				enemy.transform.GetComponent<CharterScript>().enabled = true;
 
 
 				enemy.GetComponent<Animation>().Stop("idle2");
@@ -532,7 +532,7 @@ public class CollisionDetection : MonoBehaviour {
 				ele2 = false;
 					print ("ssssssssssssssssssssssssss"+deathcount);
 				
-				((enemy2.transform.GetComponent<CharterScript>())).enabled = true;
+				enemy2.transform.GetComponent<CharterScript>().enabled = true;
 				
 				
 				enemy2.GetComponent<Animation>().Stop("idle2");
@@ -735,7 +735,7 @@ public class CollisionDetection : MonoBehaviour {
 			// coroutines that use it act on that object.
 			enemy = hit.collider.gameObject;
 			
-			(hit.collider.transform.GetComponent<CharterScript>()).enabled = false;
+			hit.collider.transform.GetComponent<CharterScript>().enabled = false;
 			
 			hit.collider.GetComponent<Animation>().Stop("walk");
 			hit.collider.GetComponent<Animation>().CrossFade("idle2");
@@ -760,7 +760,7 @@ public class CollisionDetection : MonoBehaviour {
 			
 			enemy2 = hit.collider.gameObject;
 			
-			(hit.collider.transform.GetComponent<CharterScript>()).enabled = false;
+			hit.collider.transform.GetComponent<CharterScript>().enabled = false;
 			
 			hit.collider.GetComponent<Animation>().Stop("walk");
 			hit.collider.GetComponent<Animation>().CrossFade("idle2");
@@ -787,13 +787,13 @@ public class CollisionDetection : MonoBehaviour {
 	IEnumerator afterhit(GameObject enemy){
 		attackchecker = true;
 		yield return new WaitForSeconds(.8f);
-		(enemy.transform).GetComponent<Animation>().Stop("idle2");
-		(enemy.transform).GetComponent<Animation>().CrossFade("hit");
+		enemy.transform.GetComponent<Animation>().Stop("idle2");
+		enemy.transform.GetComponent<Animation>().CrossFade("hit");
 		GetComponent<AudioSource> ().clip = hitsound2;
 		GetComponent<AudioSource> ().PlayOneShot (hitsound2);
 		yield return new WaitForSeconds(.3f);
-		(enemy.transform).GetComponent<Animation>().Stop("hit");
-		(enemy.transform).GetComponent<Animation>().CrossFade("idle2");
+		enemy.transform.GetComponent<Animation>().Stop("hit");
+		enemy.transform.GetComponent<Animation>().CrossFade("idle2");
 		attackchecker = false;
 	}
 	
@@ -815,7 +815,7 @@ public class CollisionDetection : MonoBehaviour {
 	/// </summary>
 	IEnumerator elehealthdelay1(GameObject enemy){
 		yield return new WaitForSeconds(.8f);
-		ele = (enemy.transform.GetChild(0)).gameObject;
+		ele = enemy.transform.GetChild(0).gameObject;
 		ele.GetComponent<Renderer>().material = theNewMaterial;
 		if(!chunks1){
 			chunks1 = true;
@@ -825,7 +825,7 @@ public class CollisionDetection : MonoBehaviour {
 
 	IEnumerator elehealthdelay2(GameObject enemy){
 		yield return new WaitForSeconds(.8f);
-		ele = (enemy.transform.GetChild(1)).gameObject;
+		ele = enemy.transform.GetChild(1).gameObject;
 		ele.GetComponent<Renderer>().material = theNewMaterial;
 		if(!chunks2){
 			chunks2 = true;
@@ -835,7 +835,7 @@ public class CollisionDetection : MonoBehaviour {
 	
 	IEnumerator elehealthdelay3(GameObject enemy){
 		yield return new WaitForSeconds(.8f);
-		ele = (enemy.transform.GetChild(2)).gameObject;
+		ele = enemy.transform.GetChild(2).gameObject;
 		ele.GetComponent<Renderer>().material = theNewMaterial;
 		if(!chunks3){
 			chunks3 = true;
@@ -852,15 +852,15 @@ public class CollisionDetection : MonoBehaviour {
 			attacktime = true;
 			enemy.GetComponent<Animation>().CrossFade("idle2");
 			yield return new WaitForSeconds(2f);
-			(enemy.transform).GetComponent<Animation>().Stop("idle2");
+			enemy.transform.GetComponent<Animation>().Stop("idle2");
 			yield return new WaitForSeconds(3f);
 			print ("enemy collide"+enemycollide);
 			heart = true;
 			StartCoroutine("herohit", enemy);
 			print ("count"+count);
 			yield return new WaitForSeconds(1.5f);
-			(enemy.transform).GetComponent<Animation>().Stop("attack1");
-			(enemy.transform).GetComponent<Animation>().CrossFade("idle2");
+			enemy.transform.GetComponent<Animation>().Stop("attack1");
+			enemy.transform.GetComponent<Animation>().CrossFade("idle2");
 			yield return new WaitForSeconds(1f);
 			attacktime = false;
 		}
@@ -873,15 +873,15 @@ public class CollisionDetection : MonoBehaviour {
 			attacktime2 = true;
 			enemy2.GetComponent<Animation>().CrossFade("idle2");
 			yield return new WaitForSeconds(2f);
-			(enemy2.transform).GetComponent<Animation>().Stop("idle2");
+			enemy2.transform.GetComponent<Animation>().Stop("idle2");
 			yield return new WaitForSeconds(3f);
 			print ("enemy collide"+enemycollide);
 			heart = true;
 			StartCoroutine("herohit", enemy2);
 			print ("count"+count);
 			yield return new WaitForSeconds(1.5f);
-			(enemy2.transform).GetComponent<Animation>().Stop("attack1");
-			(enemy2.transform).GetComponent<Animation>().CrossFade("idle2");
+			enemy2.transform.GetComponent<Animation>().Stop("attack1");
+			enemy2.transform.GetComponent<Animation>().CrossFade("idle2");
 			yield return new WaitForSeconds(1f);
 			attacktime2 = false;
 		}
@@ -895,17 +895,17 @@ public class CollisionDetection : MonoBehaviour {
 	/// the death animation.
 	/// </summary>
 	IEnumerator herohit(GameObject enemy){
-		(enemy.transform).GetComponent<Animation>().CrossFade("attack1");
+		enemy.transform.GetComponent<Animation>().CrossFade("attack1");
 		yield return new WaitForSeconds(.8f);
 		if(heart && count < playerLife.Length){
 			playerLife[count++].SetActive(false);
 			anim = dragon.gameObject.GetComponent<Animation>();
-			(dragon.transform).GetComponent<Animation>().CrossFade("hit");
+			dragon.transform.GetComponent<Animation>().CrossFade("hit");
 			anim["hit"].speed = 0.2f;
 			yield return new WaitForSeconds(.5f);
 		print(count);
 		if(count<=4){
-			(dragon.transform).GetComponent<Animation>().CrossFade("idle");
+			dragon.transform.GetComponent<Animation>().CrossFade("idle");
 		}
 		
 		GetComponent<AudioSource> ().clip = hitsound2;
