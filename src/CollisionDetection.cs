@@ -74,7 +74,7 @@ public class CollisionDetection : MonoBehaviour {
 	private static bool chunks1 =false;
 	private static bool chunks2 =false;
 	private static bool chunks3 =false;
-    private static bool val = false;
+    private static bool destinationPaid = false;
 
 	public static int levelcounter=0;
 	private static int cnt = 0;
@@ -288,7 +288,7 @@ public class CollisionDetection : MonoBehaviour {
 
 		
 		cnt = 0;
-		val = false;
+		destinationPaid = false;
 		val2 = false;
 		
 		levelcounter = 0;
@@ -694,16 +694,16 @@ public class CollisionDetection : MonoBehaviour {
 	
 	void OnControllerColliderHit(ControllerColliderHit hit){
 
-        // The val flag is static and is set once, so the goal pays its 100 cash into the "myCash"
-        // PlayerPrefs key only one time per level load.
+        // The destinationPaid flag is static and is set once, so the goal pays its 100 cash into the
+        // "myCash" PlayerPrefs key only one time per level load.
         if (hit.collider.name == "destination")
         {
             Debug.Log(hit.collider.name);
-            if (!CollisionDetection.val)
+            if (!CollisionDetection.destinationPaid)
             {
                 PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
                 tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
-                CollisionDetection.val = true;
+                CollisionDetection.destinationPaid = true;
 
                 Time.timeScale = 0;
                 GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
