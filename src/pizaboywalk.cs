@@ -13,7 +13,7 @@ public class pizaboywalk : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-        StartCoroutine("abc");
+        StartCoroutine("endWalk");
 	}
 	
 	// Update is called once per frame
@@ -21,7 +21,7 @@ public class pizaboywalk : MonoBehaviour {
 	
 	}
 
-    IEnumerator abc()
+    IEnumerator endWalk()
     {
         yield return new WaitForSeconds(30);
         Destroy(transform.gameObject);
