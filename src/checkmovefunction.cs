@@ -12,7 +12,6 @@ public class checkmovefunction : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// This is the distance per frame in units. For example, 6 × 0.016 s gives 0.096.
-		float move2=speed2 * Time.deltaTime;
+	
 	}
 }
