@@ -36,8 +36,8 @@ public class DetectEnemyNum : MonoBehaviour {
 
 		// Forward is a unit vector, so the drawn ray matches the 1-unit cast length.
 		Vector3 forward = transform.TransformDirection(Vector3.forward * 1f);
-		Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
-		if(Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward,out hit,1f))
+		Debug.DrawRay(transform.position + frontoffSets, forward, Color.red);
+		if(Physics.Raycast(transform.position + frontoffSets, forward,out hit,1f))
 		{
 
 			if(hit.collider.tag == "Enemy")

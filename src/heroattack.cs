@@ -658,10 +658,10 @@ public class heroattack: MonoBehaviour{
         // attack coroutines match against Enemy1 to Enemy10.
         Vector3 front = raycube.transform.TransformDirection(Vector3.forward * 1f);
 
-        Debug.DrawRay (raycube.transform.position + new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), front, Color.red);
+        Debug.DrawRay (raycube.transform.position + frontoffSets, front, Color.red);
             // Only the first collider along the 1-unit ray counts. An obstacle in front of an
             // enemy blocks the hit.
-            if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), front, out hit, 1f))
+            if (Physics.Raycast(raycube.transform.position + frontoffSets, front, out hit, 1f))
             {
                 if (hit.collider.tag == "Enemy")
                 {
@@ -685,9 +685,9 @@ public class heroattack: MonoBehaviour{
 		
         // The right ray fills Enemy_2, using the same rules as the front ray.
         Vector3 rite = raycube.transform.TransformDirection(Vector3.right * 1f);
-        Debug.DrawRay (raycube.transform.position + new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), rite, Color.red);
+        Debug.DrawRay (raycube.transform.position + riteoffSets, rite, Color.red);
 		
-		if (Physics.Raycast (raycube.transform.position + new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), rite, out ritehit, 1f)) {
+		if (Physics.Raycast (raycube.transform.position + riteoffSets, rite, out ritehit, 1f)) {
 			if(ritehit.collider.tag == "Enemy"){
 				
 				Enemy_2 = ritehit.collider.gameObject;
@@ -706,9 +706,9 @@ public class heroattack: MonoBehaviour{
         Vector3 left = raycube.transform.TransformDirection(Vector3.left * 1f);
 
 
-        Debug.DrawRay (raycube.transform.position + new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), left, Color.red);
+        Debug.DrawRay (raycube.transform.position + leftoffSets, left, Color.red);
 		
-		if (Physics.Raycast (raycube.transform.position + new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), left, out lefthit, 1f)) {
+		if (Physics.Raycast (raycube.transform.position + leftoffSets, left, out lefthit, 1f)) {
 			if(lefthit.collider.tag == "Enemy"){
 				
 				Enemy_3 = lefthit.collider.gameObject;
@@ -1505,7 +1505,7 @@ public class heroattack: MonoBehaviour{
 		// The clone may already be gone if an overlapping run destroyed it, so the move is
 		// guarded.
 		if(clone2)
-			clone2.transform.position = new Vector3(particlesPos.transform.position.x,particlesPos.transform.position.y,particlesPos.transform.position.z);
+			clone2.transform.position = particlesPos.transform.position;
 		
 		
 		yield return new WaitForSeconds(.7f);

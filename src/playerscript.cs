@@ -59,10 +59,10 @@ public class playerscript : MonoBehaviour {
 		
 		
 		
-		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward, Color.red);
+		Debug.DrawRay(transform.position+frontoffSets, forward, Color.red);
 		
 		// Ray length 4 with unit direction; the 4 alone sets the reach.
-		if(Physics.Raycast(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward,out hit,4))
+		if(Physics.Raycast(transform.position+frontoffSets, forward,out hit,4))
 		{
 			print("sssss"+hit.collider.name);
 			
@@ -131,9 +131,9 @@ public class playerscript : MonoBehaviour {
 		
 		
 		
-		Debug.DrawRay(transform.position+new Vector3(backoffSets.x,backoffSets.y,backoffSets.z), backfront, Color.red);
+		Debug.DrawRay(transform.position+backoffSets, backfront, Color.red);
 		
-		if(Physics.Raycast(transform.position+new Vector3(backoffSets.x,backoffSets.y,backoffSets.z), backfront,out backhit,4))
+		if(Physics.Raycast(transform.position+backoffSets, backfront,out backhit,4))
 		{
 
 			print("sssss"+backhit.collider.name);
@@ -191,9 +191,9 @@ public class playerscript : MonoBehaviour {
 		
 		
 		
-		Debug.DrawRay(transform.position+new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), left, Color.red);
+		Debug.DrawRay(transform.position+leftoffSets, left, Color.red);
 		
-		if(Physics.Raycast(transform.position+new Vector3(leftoffSets.x,leftoffSets.y,leftoffSets.z), left,out lefthit,4))
+		if(Physics.Raycast(transform.position+leftoffSets, left,out lefthit,4))
 		{
 			print("sssss"+lefthit.collider.name);
 			
@@ -253,9 +253,9 @@ public class playerscript : MonoBehaviour {
 		
 		
 		
-		Debug.DrawRay(transform.position+new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), rite, Color.red);
+		Debug.DrawRay(transform.position+riteoffSets, rite, Color.red);
 		
-		if(Physics.Raycast(transform.position+new Vector3(riteoffSets.x,riteoffSets.y,riteoffSets.z), rite,out ritehit,4))
+		if(Physics.Raycast(transform.position+riteoffSets, rite,out ritehit,4))
 		{
 			UnityEngine.MonoBehaviour.print("sssss"+ritehit.collider.name);
 			

@@ -384,10 +384,10 @@ public float speed2=1;
 		
 		
 		
-				Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward, Color.red);
+				Debug.DrawRay(transform.position+frontoffSets, forward, Color.red);
 		
 		// Fires only when allowed, the target is not ground or extra, and the cooldown has passed.
-		if(Physics.Raycast(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward,out hit,100000)&&	TimeController.tankfire&&hit.collider.tag!="ground" && hit.collider.tag != "extra"	&& Time.time > nextfire)
+		if(Physics.Raycast(transform.position+frontoffSets, forward,out hit,100000)&&	TimeController.tankfire&&hit.collider.tag!="ground" && hit.collider.tag != "extra"	&& Time.time > nextfire)
 			{
                 
 				touch=hit.collider.gameObject;

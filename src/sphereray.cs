@@ -93,9 +93,9 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
 		
 		
 		
-		Debug.DrawRay(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward, Color.red);
+		Debug.DrawRay(transform.position+frontoffSets, forward, Color.red);
 		
-		if(Physics.Raycast(transform.position+new Vector3(frontoffSets.x,frontoffSets.y,frontoffSets.z), forward,out hit,2))
+		if(Physics.Raycast(transform.position+frontoffSets, forward,out hit,2))
 		{
 			
 			UnityEngine.MonoBehaviour.print("sssss"+hit.collider.name);
@@ -155,9 +155,9 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
 		
 		
 		
-		Debug.DrawRay(transform.position+new Vector3(backoffSets.x,backoffSets.y,backoffSets.z), backfront, Color.red);
+		Debug.DrawRay(transform.position+backoffSets, backfront, Color.red);
 		
-		if(Physics.Raycast(transform.position+new Vector3(backoffSets.x,backoffSets.y,backoffSets.z), backfront,out backhit,2))
+		if(Physics.Raycast(transform.position+backoffSets, backfront,out backhit,2))
 		{
 
 			UnityEngine.MonoBehaviour.print("sssss"+backhit.collider.name);

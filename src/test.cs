@@ -34,9 +34,9 @@ void Start () {
 
 
 
-        Debug.DrawRay(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
+        Debug.DrawRay(transform.position + frontoffSets, forward, Color.red);
 
-        if (Physics.Raycast(transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, out hit, 10))
+        if (Physics.Raycast(transform.position + frontoffSets, forward, out hit, 10))
         {
             print(hit.collider.name);
         }
