@@ -15,7 +15,7 @@ public class Bullet : MonoBehaviour
         // at normal speed.
         if (Time.realtimeSinceStartup - startTime < 2f)
         {
-            transform.Translate(new Vector3(0f, 0f, 1f) * 0.8f * Time.deltaTime);
+            transform.Translate(Vector3.forward * 0.8f * Time.deltaTime);
         }
         else
         {
