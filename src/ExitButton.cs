@@ -23,6 +23,6 @@ public class ExitButton : MonoBehaviour
     private void On_ButtonUp(string buttonName)
     {
         if (buttonName == name)
-            UnityEngine.Application.LoadLevel("StartMenu");
+            Application.LoadLevel("StartMenu");
     }
 }

@@ -257,7 +257,7 @@ public class playerscript : MonoBehaviour {
 		
 		if(Physics.Raycast(transform.position+riteoffSets, rite,out ritehit,4))
 		{
-			UnityEngine.MonoBehaviour.print("sssss"+ritehit.collider.name);
+			print("sssss"+ritehit.collider.name);
 			
 
 			

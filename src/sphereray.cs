@@ -98,7 +98,7 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
 		if(Physics.Raycast(transform.position+frontoffSets, forward,out hit,2))
 		{
 			
-			UnityEngine.MonoBehaviour.print("sssss"+hit.collider.name);
+			print("sssss"+hit.collider.name);
 			
 			if(!chunksstop)
 			
@@ -107,7 +107,7 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
 				{
 
 
-                    UnityEngine.MonoBehaviour.print("hittt");
+                    print("hittt");
                     chunksstop = true;
                     // Tanks hold their smoke effect as child 0.
                     if (hit.collider.tag == "tank")
@@ -121,25 +121,25 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
                     if (hit.collider.name == "tank2")
                     {
                         enemy1++;
-                        UnityEngine.MonoBehaviour.print("enemy1 " + enemy1);
+                        print("enemy1 " + enemy1);
                     }
 
                     if (hit.collider.name == "tank3")
                     {
                         enemy2++;
-                        UnityEngine.MonoBehaviour.print("counter 3 " + enemy2);
+                        print("counter 3 " + enemy2);
                     }
                     if (hit.collider.name == "tank4")
                     {
                         enemy3++;
-                        UnityEngine.MonoBehaviour.print("counter 3 " + enemy3);
+                        print("counter 3 " + enemy3);
                     }
                     // Any non-tank2 contact, including non-tanks, raises countertank4, which
                     // drives playsript's alternating blast sounds.
                     if (hit.collider.name != "tank2")
                     {
                         countertank4++;
-                        UnityEngine.MonoBehaviour.print("counter 4 " + countertank4);
+                        print("counter 4 " + countertank4);
                     }
 
                 }
@@ -160,7 +160,7 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
 		if(Physics.Raycast(transform.position+backoffSets, backfront,out backhit,2))
 		{
 
-			UnityEngine.MonoBehaviour.print("sssss"+backhit.collider.name);
+			print("sssss"+backhit.collider.name);
 			
 			if(!chunksstop)
 			
@@ -169,7 +169,7 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
 				{
 
 
-                    UnityEngine.MonoBehaviour.print("hittt");
+                    print("hittt");
                     chunksstop = true;
                     if (backhit.collider.tag == "tank")
                     {
@@ -182,31 +182,31 @@ public static int enemy1, enemy2, enemy3, enemy4, enemy5;
                     {
                         countertank2++;
 
-                        UnityEngine.MonoBehaviour.print("counter 2 " + countertank2);
+                        print("counter 2 " + countertank2);
                     }
                     else if (backhit.collider.name == "tank3")
                     {
                         countertank3++;
-                        UnityEngine.MonoBehaviour.print("counter 3 " + countertank3);
+                        print("counter 3 " + countertank3);
 
 
                     }
                     else if (backhit.collider.name == "tank4")
                     {
                         countertank4++;
-                        UnityEngine.MonoBehaviour.print("counter 4 " + countertank4);
+                        print("counter 4 " + countertank4);
 
                     }
                     else if (backhit.collider.name == "tank5")
                     {
                         countertank5++;
-                        UnityEngine.MonoBehaviour.print("counter 5 " + countertank5);
+                        print("counter 5 " + countertank5);
 
                     }
                     else if (backhit.collider.name == "tank6")
                     {
                         countertank6++;
-                        UnityEngine.MonoBehaviour.print("counter 6 " + countertank6);
+                        print("counter 6 " + countertank6);
                     }
                     else
                     {
